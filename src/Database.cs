@@ -163,7 +163,7 @@ namespace AdventureWPF
         {
             listItem = new Dictionary<int, Item>();
 
-            listItem.Add(0, new Item("Iron Rusty sword", Item.ItemType.Weapon, "Gift from a blacksmither"));
+            listItem.Add(0, new Item("Iron Rusty sword", Item.ItemType.Weapon1Hand, "Gift from a blacksmither"));
             listItem.Add(1, new Item("Copper Chestplate", Item.ItemType.Chestplate, "Just a chestplate"));
             listItem.Add(2, new Item("Copper Boots", Item.ItemType.Boots, "Just a Boots"));
             listItem.Add(3, new Item("Wooden Shield", Item.ItemType.Shield, "Just a Shield"));

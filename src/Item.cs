@@ -16,6 +16,7 @@ namespace AdventureWPF
         public enum ItemType
         {
             Weapon,
+            Weapon1Hand,
             Helmet,
             Chestplate,
             Shoulders,
