@@ -110,6 +110,11 @@ namespace AdventureWPF
             #region HELPER_FUNCTIONS
         public void GenerateStarterPack()
         {
+            // Database hands out its templates only as Clone() copies.
+            foreach (int key in Database.listItem.Keys.OrderBy(key => key))
+            {
+                AddItemToFirstEmptyInventorySlot(Database.listItem[key].Clone());
+            }
         }
         #endregion
 
