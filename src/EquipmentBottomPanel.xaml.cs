@@ -66,11 +66,11 @@ namespace AdventureWPF
 		{
 			InventorySlot slotItem = (InventorySlot) e.Data.GetData("InventorySlot");
 			Item slotItem2 = (Item) e.Data.GetData("ItemFromEquipmentSlot");
-			// The drag came from the inventory. The main slot takes only one-handed weapons;
-			// anything else is refused with DragDropEffects.None.
+			// The drag came from the inventory. The main slot takes only one-handed weapons, and only
+			// while it is empty; anything else is refused with DragDropEffects.None.
 			if (slotItem != null && slotItem2 == null)
 			{
-				if (slotItem.GetItem().type == Item.ItemType.Weapon1Hand)
+				if (mainWeapon == null && slotItem.GetItem().type == Item.ItemType.Weapon1Hand)
 				{
 					mainWeapon = slotItem.GetItem();
 					Player.player.RemoveItemFromInventory(slotItem.GetItem());
@@ -116,8 +116,8 @@ namespace AdventureWPF
 			Item slotItem2 = (Item) e.Data.GetData("ItemFromEquipmentSlot");
 			if (slotItem != null && slotItem2 == null)
 			{
-				// The second slot takes one-handed weapons or shields.
-				if (slotItem.GetItem().type == Item.ItemType.Weapon1Hand || slotItem.GetItem().type == Item.ItemType.Shield)
+				// The second slot takes one-handed weapons or shields, and only while it is empty.
+				if (secondWeapon == null && (slotItem.GetItem().type == Item.ItemType.Weapon1Hand || slotItem.GetItem().type == Item.ItemType.Shield))
 				{
 					secondWeapon = slotItem.GetItem();
 					Player.player.RemoveItemFromInventory(slotItem.GetItem());

@@ -105,16 +105,17 @@ namespace AdventureWPF
         /// Equip an item if it's type correspond
         /// </summary>
         /// <param name="type">The item type that will be accepted in this slot</param>
+        /// <param name="equipped">The item this slot holds now, or null when it is empty</param>
         /// <param name="e">The DragEvent</param>
-        private void OnDropHandler(Item.ItemType type, DragEventArgs e)
+        private void OnDropHandler(Item.ItemType type, Item equipped, DragEventArgs e)
         {
             // Retrieve the InventorySlot of the dragged item
             InventorySlot inventorySlot = e.Data.GetData("InventorySlot") as InventorySlot;
             
             // A drag that started in one of these equipment slots carries "ItemFromEquipmentSlot"
             // rather than "InventorySlot", so it is refused here; only items coming from the
-            // inventory can be equipped.
-            if (inventorySlot == null || e.Data.GetData("ItemFromEquipmentSlot") is Item)
+            // inventory can be equipped, and only into an empty slot.
+            if (inventorySlot == null || e.Data.GetData("ItemFromEquipmentSlot") is Item || equipped != null)
             {
                 e.Effects = DragDropEffects.None;
                 return;
@@ -153,9 +154,7 @@ namespace AdventureWPF
                 // Remove the item from the inventory
                 Player.player.RemoveItemFromInventory(inventorySlot.GetItem());
                 
-                // Equipping into an occupied slot overwrites the field without calling RemoveStats
-                // on the previous item, so its stats stay added; unequipping goes through the
-                // MouseMove drag, which does remove them.
+                // Unequipping goes through the MouseMove drag, which removes these stats again.
                 Player.player.AddStats(inventorySlot.GetItem());
 
                 // Update the images
@@ -178,7 +177,7 @@ namespace AdventureWPF
         /// </summary>
         private void slot1_OnDrop(object sender, DragEventArgs e)
         {
-            OnDropHandler(Item.ItemType.Helmet, e);
+            OnDropHandler(Item.ItemType.Helmet, head, e);
         }
 
         /// <summary>
@@ -187,27 +186,27 @@ namespace AdventureWPF
         /// </summary>
         private void slot2_OnDown(object sender, DragEventArgs e)
         {
-            OnDropHandler(Item.ItemType.Shoulders, e);
+            OnDropHandler(Item.ItemType.Shoulders, shoulder, e);
         }
 
         private void slot3_OnDrop(object sender, DragEventArgs e)
         {
-            OnDropHandler(Item.ItemType.Chestplate, e);
+            OnDropHandler(Item.ItemType.Chestplate, chestplate, e);
         }
 
         private void slot4_OnDrop(object sender, DragEventArgs e)
         {
-            OnDropHandler(Item.ItemType.Gloves, e);
+            OnDropHandler(Item.ItemType.Gloves, gloves, e);
         }
 
         private void slot5_OnDrop(object sender, DragEventArgs e)
         {
-            OnDropHandler(Item.ItemType.Leggings, e);
+            OnDropHandler(Item.ItemType.Leggings, leggings, e);
         }
 
         private void slot6_OnDrop(object sender, DragEventArgs e)
         {
-            OnDropHandler(Item.ItemType.Boots, e);
+            OnDropHandler(Item.ItemType.Boots, boots, e);
         }
 
         private void slot1_MouseMove(object sender, MouseEventArgs e)
