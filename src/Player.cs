@@ -218,8 +218,13 @@ namespace AdventureWPF
         }
         public void DecreaseStatValue(Stats.StatsType stat, int value)
         {
-            // Unlike IncreaseStatValue, lowering Stamina leaves max health untouched.
+            // Mirrors IncreaseStatValue: each Stamina point taken back removes its 10 max health.
             playerStats[stat] -= value;
+            if(stat == Stats.StatsType.Stamina)
+            {
+                    maxHealth -= value * 10;
+                    ResetHealth();
+            }
         }
         #endregion
 
