@@ -180,8 +180,8 @@ namespace AdventureWPF
                 });
                 // Hands in quest 1 and the claw, then puts the three armour rewards on the smithy
                 // table. goldenClawQuestCompleted stops a second payout.
-                Player.player.RemoveQuest(1, true);
                 Player.player.RemoveItemFromInventory("Golden Claw");
+                Player.player.RemoveQuest(1, true);
 
                 LocationDelegates.GenerateButton("Leave", delegate {
                     MainWindow.mainWindow.MoveToLocation(2);
