@@ -111,7 +111,7 @@ namespace AdventureWPF
         public void GenerateStarterPack()
         {
             // Database hands out its templates only as Clone() copies.
-            foreach (int key in Database.listItem.Keys.OrderBy(key => key))
+            foreach (int key in Database.listItem.Keys.OrderBy(id => id))
             {
                 AddItemToFirstEmptyInventorySlot(Database.listItem[key].Clone());
             }
