@@ -79,12 +79,12 @@ namespace AdventureWPF {
 
 		/// <summary>
 		/// Shared drop logic for the necklace and waist slots. These slots have no twin, so they
-		/// only accept items from the inventory. A drag that started in an equipment slot is
-		/// refused.
+		/// only accept items from the inventory, and only while empty. A drag that started in an
+		/// equipment slot, or that carries no inventory slot, is refused.
 		/// </summary>
-		private void OnDropHandler(Item.ItemType type, DragEventArgs e) {
+		private void OnDropHandler(Item.ItemType type, Item equipped, DragEventArgs e) {
 			InventorySlot inventorySlot = (InventorySlot)e.Data.GetData("InventorySlot");
-			if ((Item)e.Data.GetData("ItemFromEquipmentSlot") != null) {
+			if (inventorySlot == null || (Item)e.Data.GetData("ItemFromEquipmentSlot") != null || equipped != null) {
 				e.Effects = DragDropEffects.None;
 				return;
 			}
@@ -110,21 +110,21 @@ namespace AdventureWPF {
 		}
 
 		private void slot1_OnDrop(object sender, DragEventArgs e) {
-			OnDropHandler(Item.ItemType.Necklace, e);
+			OnDropHandler(Item.ItemType.Necklace, necklace, e);
 		}
 		private void slot2_OnDrop(object sender, DragEventArgs e) {
-			OnDropHandler(Item.ItemType.Waist, e);
+			OnDropHandler(Item.ItemType.Waist, waist, e);
 		}
 		/// <summary>
 		/// Wrist slot 1 accepts two kinds of drop: a wrist item from the inventory, which equips
-		/// it, or the item being dragged from wrist slot 2, which swaps the two slots. A drop
-		/// carrying neither or both payloads does nothing.
+		/// it while the slot is empty, or the item being dragged from wrist slot 2, which swaps the
+		/// two slots. A drop carrying neither or both payloads does nothing.
 		/// </summary>
 		private void slot3_OnDrop(object sender, DragEventArgs e) {
 			InventorySlot inventorySlot = (InventorySlot)e.Data.GetData("InventorySlot");
 			Item itemFromEquipmentSlot = (Item)e.Data.GetData("ItemFromEquipmentSlot");
 			if (inventorySlot != null && itemFromEquipmentSlot == null) {
-				if (inventorySlot.GetItem().type == Item.ItemType.Wrist) {
+				if (wrist1 == null && inventorySlot.GetItem().type == Item.ItemType.Wrist) {
 					wrist1 = inventorySlot.GetItem();
 					Player.player.RemoveItemFromInventory(inventorySlot.GetItem());
 					Player.player.AddStats(inventorySlot.GetItem());
@@ -160,7 +160,7 @@ namespace AdventureWPF {
 			InventorySlot inventorySlot = (InventorySlot)e.Data.GetData("InventorySlot");
 			Item itemFromEquipmentSlot = (Item)e.Data.GetData("ItemFromEquipmentSlot");
 			if (inventorySlot != null && itemFromEquipmentSlot == null) {
-				if (inventorySlot.GetItem().type == Item.ItemType.Wrist) {
+				if (wrist2 == null && inventorySlot.GetItem().type == Item.ItemType.Wrist) {
 					wrist2 = inventorySlot.GetItem();
 					Player.player.RemoveItemFromInventory(inventorySlot.GetItem());
 					Player.player.AddStats(inventorySlot.GetItem());
@@ -188,7 +188,7 @@ namespace AdventureWPF {
 			InventorySlot inventorySlot = (InventorySlot)e.Data.GetData("InventorySlot");
 			Item itemFromEquipmentSlot = (Item)e.Data.GetData("ItemFromEquipmentSlot");
 			if (inventorySlot != null && itemFromEquipmentSlot == null) {
-				if (inventorySlot.GetItem().type == Item.ItemType.Ring) {
+				if (ring1 == null && inventorySlot.GetItem().type == Item.ItemType.Ring) {
 					ring1 = inventorySlot.GetItem();
 					Player.player.RemoveItemFromInventory(inventorySlot.GetItem());
 					Player.player.AddStats(inventorySlot.GetItem());
@@ -215,7 +215,7 @@ namespace AdventureWPF {
 			InventorySlot inventorySlot = (InventorySlot)e.Data.GetData("InventorySlot");
 			Item itemFromEquipmentSlot = (Item)e.Data.GetData("ItemFromEquipmentSlot");
 			if (inventorySlot != null && itemFromEquipmentSlot == null) {
-				if (inventorySlot.GetItem().type == Item.ItemType.Ring) {
+				if (ring2 == null && inventorySlot.GetItem().type == Item.ItemType.Ring) {
 					ring2 = inventorySlot.GetItem();
 					Player.player.RemoveItemFromInventory(inventorySlot.GetItem());
 					Player.player.AddStats(inventorySlot.GetItem());
