@@ -17,7 +17,7 @@ namespace AdventureWPF.UserControlsElement
            
         /// <summary>
         /// One-based page number; page N shows items 12*(N-1) up to 12*N-1 in the four-column
-        /// layout.
+        /// layout, and 15*(N-1) up to 15*N-1 in the five-column one.
         /// </summary>
         private int buttonListIndex; //for multiple pages
 
@@ -78,6 +78,8 @@ namespace AdventureWPF.UserControlsElement
 
             if (this.ActualWidth <= 1024)
             {
+                // A shorter list or a switch of layout can leave the page outside the page range.
+                buttonListIndex = System.Math.Max(1, System.Math.Min(buttonListIndex, (int)System.Math.Ceiling(listOfButtons.Count / 12.0)));
                 // With 12 or fewer buttons everything fits on one page, so both arrows stay
                 // disabled whatever the page number.
                 if (listOfButtons.Count <= 12)
@@ -135,6 +137,7 @@ namespace AdventureWPF.UserControlsElement
             }
             else
             {
+                buttonListIndex = System.Math.Max(1, System.Math.Min(buttonListIndex, (int)System.Math.Ceiling(listOfButtons.Count / 15.0)));
                 if (listOfButtons.Count <= 15)
                 {
                     btnLeft.IsEnabled = false;
@@ -142,8 +145,8 @@ namespace AdventureWPF.UserControlsElement
                 }
                 else
                 {
-                    btnLeft.IsEnabled = true;
-                    btnRight.IsEnabled = true;
+                    btnLeft.IsEnabled = buttonListIndex > 1;
+                    btnRight.IsEnabled = buttonListIndex < System.Math.Ceiling(listOfButtons.Count / 15.0);
                 }
 
                 grd_content.ColumnDefinitions.Clear();
@@ -158,12 +161,12 @@ namespace AdventureWPF.UserControlsElement
                 {
                     for (int j = 0; j < grd_content.ColumnDefinitions.Count; j++)
                     {
-                        if (ActionButtonsCounter < listOfButtons.Count)
+                        if ((ActionButtonsCounter + (15 * (buttonListIndex - 1))) < listOfButtons.Count)
                         {
-                            listOfButtons[ActionButtonsCounter].Margin = new Thickness(3);
-                            Grid.SetColumn(listOfButtons[ActionButtonsCounter], j);
-                            Grid.SetRow(listOfButtons[ActionButtonsCounter], i);
-                            grd_content.Children.Add(listOfButtons[ActionButtonsCounter]);
+                            listOfButtons[ActionButtonsCounter + (15 * (buttonListIndex - 1))].Margin = new Thickness(3);
+                            Grid.SetColumn(listOfButtons[ActionButtonsCounter + (15 * (buttonListIndex - 1))], j);
+                            Grid.SetRow(listOfButtons[ActionButtonsCounter + (15 * (buttonListIndex - 1))], i);
+                            grd_content.Children.Add(listOfButtons[ActionButtonsCounter + (15 * (buttonListIndex - 1))]);
                             ActionButtonsCounter++;
                         }
                         else
@@ -208,8 +211,8 @@ namespace AdventureWPF.UserControlsElement
 
         private void BtnLeft_Click(object sender, RoutedEventArgs e)
         {
-            // The page number only changes here and in BtnRight_Click; the arrows' enabled state
-            // is what keeps it inside the page range.
+            // The arrows' enabled state keeps the page number inside the page range, and Refresh
+            // brings it back when the list or the layout changes.
             buttonListIndex--;
             Refresh();
         }
