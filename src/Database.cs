@@ -29,7 +29,7 @@ namespace AdventureWPF
         public static bool goldenClawQuestCompleted = false; // when player gave golden claw to blacksmith
         /// <summary>
         /// Set to false by item pickup so the next redraw of a location can skip its description.
-        /// Smithy sets it back to true.
+        /// Smithy and the grandmother house set it back to true.
         /// </summary>
         public static bool showDescription = true;
         #endregion

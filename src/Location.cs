@@ -156,7 +156,8 @@ namespace AdventureWPF
                     Brushes.White), });
                 location.alreadyDiscovered = true;
             }
-            else
+            // Like the smithy, the house skips its description right after an item pickup.
+            else if (Database.showDescription)
             {
                 MainWindow.AddNewTextBlockIntoStoryPanel(new List<TextAndBrush>
                 { new TextAndBrush("You're in a small house " +
@@ -167,6 +168,8 @@ namespace AdventureWPF
                     "In the corner of the room is a rocking chair where the old grandmother sit.",
                     Brushes.White), });
             }
+
+            Database.showDescription = true;
 
             // Leave goes to location 1, the forest border.
             GenerateHouseAction(location, 1);

@@ -246,9 +246,9 @@ namespace AdventureWPF
         public void AddExperience(int experience)
         {
             currentExperience += experience;
-            // At most one level per call: 100 max and 250 gained leaves 150 exp at level 2 with
-            // max 200, still above the threshold.
-            if (currentExperience >= maxExperience)
+            // As many levels as the gain covers: 100 max and 350 gained gives level 3 with 50 exp
+            // and max 400.
+            while (currentExperience >= maxExperience)
             {
                 currentExperience -= maxExperience;
                 level++;

@@ -65,11 +65,13 @@ namespace AdventureWPF.UserControlsElement
                     for (int j = 0; j < columns; j++)
                     {
 
-                        // Column definitions are added again on every row, so the grid ends up
-                        // with rows × columns definitions; only the first `columns` hold slots.
+                        // Column definitions are added on the first row only; later rows reuse them.
                         ColumnDefinition coldef = new ColumnDefinition();
                         coldef.Width = new GridLength((scrollViewer.ActualWidth - 20) / columns, GridUnitType.Pixel);
-                        inventoryList.ColumnDefinitions.Add(coldef);
+                        if (i == 0)
+                        {
+                            inventoryList.ColumnDefinitions.Add(coldef);
+                        }
                         // Stops at the inventory size so the child index equals the inventory
                         // index, which swaps and drops rely on.
                         if (inventoryList.Children.Count < numOfItems)
